@@ -3,6 +3,8 @@ using UnityEngine;
 [Serializable()]
 public partial class audio : MonoBehaviour
 {
+    public AudioClip jump;
+
     public virtual void Update()
     {
         // Fires on button release; skipped while any clip is still playing, so presses don't cut

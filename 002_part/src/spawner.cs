@@ -3,6 +3,10 @@ using UnityEngine;
 [Serializable()]
 public partial class spawner : MonoBehaviour
 {
+    public GameObject bullet;
+    public Vector3 spawn_position;
+    public float timer;
+
     public virtual void spawn_bullet()
     {
         // Spawn point is fixed in world space, ignoring this object's position.
