@@ -66,7 +66,8 @@ public class GameTests {
 		Program.Start ("bluewarrior");
 		Program.Step ("right 460");
 		Object.Instantiate (GameObject.all.Single (o => o.name == "spawner").GetComponent<spawner> ().bullet, Player ().transform.position, Quaternion.identity);
-		Assert.StartsWith ("menu", Program.Step ("wait"));
+		Assert.StartsWith ("bluewarrior", Program.Step ("wait"));
+		Assert.StartsWith ("menu", Program.Step ("wait 70"));
 		Assert.Equal ("menu High Score: 1", Program.Step ("wait"));
 	}
 

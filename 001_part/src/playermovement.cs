@@ -60,6 +60,12 @@ public class playermovement : MonoBehaviour {
 
 	void Update()
 	{
+		if (dead) //leave once the death sound ends
+		{
+			if (!audio.isPlaying)
+				Application.LoadLevel ("menu"); //load menu screen
+			return;
+		}
 		// Checked in Update because GetButtonDown is true for one frame only, which FixedUpdate
 		// could miss.
 		if (grounded && CFInput.GetButtonDown("jump"))
@@ -88,7 +94,6 @@ public class playermovement : MonoBehaviour {
 			// Set before leaving the scene so addpoint stops scoring projectiles destroyed from
 			// now on.
 			dead = true; //change state
-			Application.LoadLevel ("menu"); //load menu screen
 		}
 	}
 }
