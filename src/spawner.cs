@@ -10,8 +10,8 @@ public partial class spawner : MonoBehaviour
     public virtual void spawn_bullet()
     {
         // Spawn point is fixed in world space, ignoring this object's position.
-        spawn_position = new Vector3(-2.2f, 3.7f, (float)0);
-        GameObject obj = (GameObject)(Instantiate(bullet, spawn_position, Quaternion.identity));
+        spawn_position = new Vector3(-2.2f, 3.7f, 0);
+        Instantiate(bullet, spawn_position, Quaternion.identity);
     }
 
     public virtual void Start()
@@ -23,7 +23,7 @@ public partial class spawner : MonoBehaviour
         timer = timer + Time.deltaTime;
         // Timer resets to zero rather than subtracting 3, so leftover time is dropped and spawns
         // drift slightly later than every three seconds.
-        if (timer > (float)3)
+        if (timer > 3)
         {
             spawn_bullet();
             timer = 0;
